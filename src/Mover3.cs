@@ -1,0 +1,269 @@
+using UnityEngine;
+using System.Collections;
+
+using System.Collections.Generic;
+
+
+using System.Xml.Serialization;
+
+
+
+
+
+/// <summary>
+/// Same walk as Mover1, for player 3, with its own static flags.
+/// </summary>
+public class Mover3 : MonoBehaviour
+{
+  
+    /// <summary>
+    /// Static; setting Mover3.move from outside starts one move, cleared by Update that frame.
+    /// </summary>
+    public static bool move = true,firstmove3=true;
+    public Waypoint[] wayPoints; // insert all waypoints
+    public bool isCircular;
+
+    // state variables
+    private Waypoint currentWaypoint;
+    private int currentIndex;
+    private bool isWaiting;
+    private float speedStorage;
+
+    // setup
+    public float speed = 3.0f;
+    public SpriteRenderer playerFlip;
+    public bool inReverse=true;  // set to reverse if navigating the array in reverse
+
+    // new additions for waypoing pauses and speed up
+    public int number_of_move = 5;             // default value of totaling move
+
+    private int currIn = 1;
+
+    public GameObject[] stepani;    //Step Animation set
+
+    XMLNetDB dbcall;
+
+    MoveColorChanger mccCall;   //Just to check wether I closed move properly after dice roll.
+
+    void Start()
+    {
+        // The first arrival at index 1 only arms the salary.
+        firstmove3 = false;
+        move = true;
+
+        dbcall = GameObject.Find("Main Camera").GetComponent<XMLNetDB>();
+
+        mccCall = GameObject.Find("Colorchanger").GetComponent<MoveColorChanger>();
+
+        if (wayPoints.Length > 0)
+        {
+            currentWaypoint = wayPoints[0];
+
+        }
+
+    }
+
+
+    void Update()
+    {
+        if (move)
+        {
+            move = false;
+            // Zero-based roll: 4 gives 5 steps.
+            number_of_move = DiceRolling.numbermove + 1;   //Add by 1 as it comes from 0
+            // Toggle; it pairs with the Pause when the move ends.
+            Pause();
+            GetComponent<Animator>().Play("pidle");
+
+
+        }
+
+        if (currentWaypoint != null && !isWaiting)
+        {
+           // animation on
+           GetComponent<Animator>().Play("pmove");
+           MoveTowardsWaypoint();
+        }
+    }
+
+    private void Pause()
+    {
+        isWaiting = !isWaiting;
+       
+    }
+
+    public void MoveTowardsWaypoint()
+    {
+
+        Vector3 a = transform.position;
+        Vector3 b = currentWaypoint.transform.position;
+
+        if (Vector3.Distance(a, b) > 0.1f)
+        {
+
+            Debug.Log("now");
+
+                // Eases 7.8% per frame; arrival within 0.1 units.
+                transform.position = Vector3.Lerp(a, b, 0.078f);
+
+        }
+        else
+        {
+            if (currentWaypoint.waitSeconds > 0)
+            {
+                Pause();
+                // The delayed Pause undoes the pause above.
+                Invoke("Pause", currentWaypoint.waitSeconds);
+            }
+
+
+            // speed up/ down
+            if (currentWaypoint.speedOut > 0)
+            {
+                speedStorage = speed;
+                speed = currentWaypoint.speedOut;
+            }
+            else if (speedStorage != 0)
+            {
+                speed = speedStorage;
+                speedStorage = 0;
+            }
+            NextWaypoint();
+        }
+    }
+
+    public void NextWaypoint()
+    {
+        if (isCircular)
+        {
+            Debug.Log("length" + wayPoints.Length);
+            if (!inReverse)
+            {
+                // Forward wrap from the last index to 0.
+                currentIndex = currentIndex + 1 >= wayPoints.Length ? 0 : currentIndex + 1;   //If index is greater than 36 then 0
+            }
+
+            else
+            {
+                // Reverse wrap from 0 to the last index.
+                currentIndex = currentIndex == 0 ? wayPoints.Length - 1 : currentIndex - 1;  //If index is 0 then 36
+            }
+
+
+        }
+        else
+        {
+            // Ping-pong turns at the end or at index 1.
+            if (!inReverse && currentIndex + 1 >= wayPoints.Length || inReverse && currentIndex == 1)
+            {
+                inReverse = !inReverse;
+            }
+
+            currentIndex = !inReverse ? currentIndex + 1 : currentIndex - 1;
+        }
+
+        number_of_move--;                   // barker for moving, when it reach 0, the moving process will be stop.
+ 
+        // Needs a stepani entry for each index from 1 up.
+        StartCoroutine(StepAnimation());    //Step Animation start
+
+
+        //Rotation Direction is here
+        if (currentIndex >= 10 && currentIndex <= 18)
+        {
+           
+            gameObject.transform.rotation = Quaternion.Euler(0f, 0f, -115f);
+
+        }
+        else if (currentIndex >= 19 && currentIndex <= 27)
+        {
+
+            gameObject.transform.rotation = Quaternion.Euler(0f, 0f, -190f);
+
+        }
+        else if (currentIndex >= 28 && currentIndex <= 36)
+        {
+            
+            gameObject.transform.rotation = Quaternion.Euler(0f, 0f, 100f);
+
+        }
+        else
+        {
+            gameObject.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
+        }
+
+
+        // Set before the salary and landing checks.
+        currentWaypoint = wayPoints[currentIndex];
+
+        //Start Salary update here
+
+        if (currentIndex == 1)
+        {
+
+            // Later passes over index 1 pay 1000 to player 3.
+            if (firstmove3)
+            {
+                TotalAmountProperty.p3amount += 1000;
+                TotalAmountProperty.alluseramount_update();
+
+                dbcall.callmeStartEff();
+
+            }
+            else
+            {
+                firstmove3 = true;
+            }
+          
+        }
+        // End salary update
+
+        if (number_of_move <= 0)
+        {
+            Pause();
+            currIn = currentIndex;
+
+            // Index 0 maps to landing number 36, so card 35.
+            if (currIn == 0)
+            {
+                currIn = 36;
+            }
+
+
+            if (currIn == 1)
+            {
+                // Index 1 skips the card and allows the next roll.
+                DiceRolling.rollnow = true;
+
+            }
+            else
+            {
+
+                dbcall.gettheCard(currIn-1);                 //buy cards executing here
+
+            }
+
+            mccCall.colorChangeNow(currentIndex);           //Play the animation
+
+
+            Debug.Log("my current index is" + currentIndex);
+
+            GetComponent<Animator>().Play("pidle");
+
+
+        }
+
+    }
+
+    IEnumerator StepAnimation()                 //For Step animation
+    {
+
+        // Index 0 would read stepani[-1].
+        stepani[currentIndex - 1].SetActive(true);
+
+        yield return new WaitForSeconds(0.2f);
+
+        stepani[currentIndex - 1].SetActive(false);
+    }
+
+}
