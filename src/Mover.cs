@@ -276,11 +276,13 @@ public class Mover : MonoBehaviour {
     {
 
 
-        stepanim[currentIndex - 1].SetActive(true);
+        // Index 0 is the last square, so it lights the last marker.
+        int step = (currentIndex == 0 ? stepanim.Length : currentIndex) - 1;
+        stepanim[step].SetActive(true);
 
         yield return new WaitForSeconds(0.2f);
 
-        stepanim[currentIndex - 1].SetActive(false);
+        stepanim[step].SetActive(false);
 
         Debug.Log("CUR:" + stepanim[currentIndex].name);
 

@@ -172,8 +172,7 @@ public class Mover1 : MonoBehaviour
         number_of_move--;                   // barker for moving, when it reach 0, the moving process will be stop.
 
         
-        // Uses the index after the step; StepAnimation reads currentIndex - 1, which needs a
-        // stepani entry for each index from 1 up.
+        // Uses the index after the step; StepAnimation lights that square's marker.
         StartCoroutine(StepAnimation());    //Step Animation start
 
 
@@ -270,13 +269,13 @@ public class Mover1 : MonoBehaviour
     IEnumerator StepAnimation()                 //For Step animation
     {
 
-        // If currentIndex is 0 this reads stepani[-1]; both lines read currentIndex when they run,
-        // so a step taken during the 0.2 s wait hides a different object.
-        stepani[currentIndex - 1].SetActive(true);
+        // Index 0 is the last square, so it lights the last marker.
+        int step = (currentIndex == 0 ? stepani.Length : currentIndex) - 1;
+        stepani[step].SetActive(true);
 
         yield return new WaitForSeconds(0.2f);
 
-        stepani[currentIndex - 1].SetActive(false);
+        stepani[step].SetActive(false);
     }
 
 }

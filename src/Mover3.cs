@@ -164,7 +164,7 @@ public class Mover3 : MonoBehaviour
 
         number_of_move--;                   // barker for moving, when it reach 0, the moving process will be stop.
  
-        // Needs a stepani entry for each index from 1 up.
+        // StepAnimation lights the marker of the square stepped to.
         StartCoroutine(StepAnimation());    //Step Animation start
 
 
@@ -258,12 +258,13 @@ public class Mover3 : MonoBehaviour
     IEnumerator StepAnimation()                 //For Step animation
     {
 
-        // Index 0 would read stepani[-1].
-        stepani[currentIndex - 1].SetActive(true);
+        // Index 0 is the last square, so it lights the last marker.
+        int step = (currentIndex == 0 ? stepani.Length : currentIndex) - 1;
+        stepani[step].SetActive(true);
 
         yield return new WaitForSeconds(0.2f);
 
-        stepani[currentIndex - 1].SetActive(false);
+        stepani[step].SetActive(false);
     }
 
 }

@@ -290,11 +290,13 @@ public class P1Mover : MonoBehaviour {
     {
 
 
-        stepani[currentIndex - 1].SetActive(true);
+        // Index 0 is the last square, so it lights the last marker.
+        int step = (currentIndex == 0 ? stepani.Length : currentIndex) - 1;
+        stepani[step].SetActive(true);
 
         yield return new WaitForSeconds(0.2f);
 
-        stepani[currentIndex - 1].SetActive(false);
+        stepani[step].SetActive(false);
 
         Debug.Log("CUR:" + stepani[currentIndex].name);
 

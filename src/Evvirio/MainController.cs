@@ -328,6 +328,10 @@ namespace Evvirio
             plyrIcon[1].GetComponent<Image>().color = new Color32(255, 255, 255, 255);
             plyrIcon[2].GetComponent<Image>().color = new Color32(255, 255, 255, 255);
             plyrIcon[3].GetComponent<Image>().color = new Color32(255, 255, 255, 255);
+            plyrIcon[4].GetComponent<Image>().color = new Color32(255, 255, 255, 255);
+            plyrIcon[5].GetComponent<Image>().color = new Color32(255, 255, 255, 255);
+            plyrIcon[6].GetComponent<Image>().color = new Color32(255, 255, 255, 255);
+            plyrIcon[7].GetComponent<Image>().color = new Color32(255, 255, 255, 255);
         }
 
         public void whitehouseall()
