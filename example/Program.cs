@@ -82,7 +82,15 @@ public static class Host
                     }
                     return Screen();
                 case "receive":
-                    Room.Receive(words.Skip(1).Select(byte.Parse).ToArray());
+                    byte[] message = words.Skip(1).Select(byte.Parse).ToArray();
+                    try
+                    {
+                        Room.Receive(message);
+                    }
+                    catch (Exception e)
+                    {
+                        Debug.LogException(e);
+                    }
                     break;
                 case "show":
                     return Show(line.Substring(line.IndexOf("show") + 4).Trim());
@@ -90,7 +98,7 @@ public static class Host
                     return "lines: click OBJECT METHOD [ARG...] | type OBJECT TEXT | slide OBJECT VALUE | wait SECONDS | receive BYTE... | show OBJECT\n";
             }
         }
-        catch (Exception e) when (e is FormatException || e is OverflowException || e is IndexOutOfRangeException || e is ArgumentException)
+        catch (Exception e) when (e is FormatException || e is NullReferenceException || e is OverflowException || e is IndexOutOfRangeException || e is ArgumentException)
         {
             return "not understood: " + line + "\n";
         }

@@ -31,7 +31,7 @@ public class DiceRolling : MonoBehaviour
         TotalAmountProperty.alluseramount_update();
     }
 
-    public static int whoseturn()
+    static int whoseturn()
     {
         return (rolledseat + 1) % StartGame.ParticipantAll.Count;
     }
