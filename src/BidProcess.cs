@@ -94,6 +94,7 @@ public class BidProcess : MonoBehaviour
         Bid.myamount.minValue = 1;
         Bid.myamount.value = 1;
         FoldBtn = true;
+        eligbleforbit = true;
         // A bid can never exceed the local player's cash.
         Bid.myamount.maxValue = TotalAmountProperty.GetThemyamount();
         Bid.BidamountSettxt();
@@ -138,6 +139,8 @@ public class BidProcess : MonoBehaviour
         bitBtn = true;
 
         FoldBtn = true;
+
+        eligbleforbit = true;
 
         Bid.DisableEnableBtn();
 
@@ -258,8 +261,8 @@ public class BidProcess : MonoBehaviour
         }
 
 
-        // If the player cannot cover the current bid, bidding is greyed out and fold stays lit.
-        if (TotalAmountProperty.GetThemyamount() >= result)
+        // If the player cannot top the current bid by 1, bidding is greyed out and fold stays lit.
+        if (TotalAmountProperty.GetThemyamount() > result)
         {
             eligbleforbit = true;
         }

@@ -100,8 +100,9 @@ public class Mover : MonoBehaviour {
         else
         {
 
-            // Check if there is a wait time on the waypoint.
-            if (currentWaypoint.waitSeconds > 0)
+            // Check if there is a wait time on the waypoint. The last step of a roll pauses on its
+            // own, so it takes no wait.
+            if (currentWaypoint.waitSeconds > 0 && number_of_move > 1)
             {
                 // Call the Pause function when the required waiting seconds has elapsed.              
                 Pause();
@@ -161,8 +162,9 @@ public class Mover : MonoBehaviour {
         }
         else
         {
-            // In ping-pong mode this token turns at index 1, while the other movers turn at 0.
-            if ((!inReverse && (currentIndex + 1 >= wayPoints.Length)) || (inReverse && currentIndex == 1))
+            // In ping-pong mode this token turns at index 1 (or at 0, where it starts), while the
+            // other movers turn at 0.
+            if ((!inReverse && (currentIndex + 1 >= wayPoints.Length)) || (inReverse && currentIndex <= 1))
             {
                 inReverse = !inReverse;
             }
@@ -284,7 +286,7 @@ public class Mover : MonoBehaviour {
 
         stepanim[step].SetActive(false);
 
-        Debug.Log("CUR:" + stepanim[currentIndex].name);
+        Debug.Log("CUR:" + stepanim[step].name);
 
 
     }

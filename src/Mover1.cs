@@ -114,7 +114,8 @@ public class Mover1 : MonoBehaviour
         }
         else
         {
-            if (currentWaypoint.waitSeconds > 0)
+            // The last step of a roll pauses on its own, so it takes no wait.
+            if (currentWaypoint.waitSeconds > 0 && number_of_move > 1)
             {
                 Pause();
                 // Pause toggles, so pausing here and invoking Pause after the delay resumes the
@@ -159,9 +160,9 @@ public class Mover1 : MonoBehaviour
         }
         else
         {
-            // Ping-pong mode turns around at the array end or at index 1, so index 0 is never
-            // reached going backwards.
-            if (!inReverse && currentIndex + 1 >= wayPoints.Length || inReverse && currentIndex == 1)
+            // Ping-pong mode turns around at the array end or at index 1 (or at 0, where it
+            // starts), so index 0 is never reached going backwards.
+            if (!inReverse && currentIndex + 1 >= wayPoints.Length || inReverse && currentIndex <= 1)
             {
                 inReverse = !inReverse;
             }

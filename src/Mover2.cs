@@ -109,7 +109,8 @@ public class Mover2 : MonoBehaviour
         }
         else
         {
-            if (currentWaypoint.waitSeconds > 0)
+            // The last step of a roll pauses on its own, so it takes no wait.
+            if (currentWaypoint.waitSeconds > 0 && number_of_move > 1)
             {
                 Pause();
                 // Pause toggles, so this delayed call resumes the walk.
@@ -153,8 +154,8 @@ public class Mover2 : MonoBehaviour
         }
         else
         {
-            // Ping-pong turns at the end or at index 1.
-            if (!inReverse && currentIndex + 1 >= wayPoints.Length || inReverse && currentIndex == 1)
+            // Ping-pong turns at the end or at index 1 (or at 0, where it starts).
+            if (!inReverse && currentIndex + 1 >= wayPoints.Length || inReverse && currentIndex <= 1)
             {
                 inReverse = !inReverse;
             }

@@ -109,7 +109,8 @@ public class Mover3 : MonoBehaviour
         }
         else
         {
-            if (currentWaypoint.waitSeconds > 0)
+            // The last step of a roll pauses on its own, so it takes no wait.
+            if (currentWaypoint.waitSeconds > 0 && number_of_move > 1)
             {
                 Pause();
                 // The delayed Pause undoes the pause above.
@@ -153,8 +154,8 @@ public class Mover3 : MonoBehaviour
         }
         else
         {
-            // Ping-pong turns at the end or at index 1.
-            if (!inReverse && currentIndex + 1 >= wayPoints.Length || inReverse && currentIndex == 1)
+            // Ping-pong turns at the end or at index 1 (or at 0, where it starts).
+            if (!inReverse && currentIndex + 1 >= wayPoints.Length || inReverse && currentIndex <= 1)
             {
                 inReverse = !inReverse;
             }

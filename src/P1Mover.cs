@@ -93,8 +93,9 @@ public class P1Mover : MonoBehaviour {
         }
         else
         {
-            // Check if there is a wait time on the waypoint.
-            if (currentWaypoint.waitSeconds > 0)
+            // Check if there is a wait time on the waypoint. The last step of a roll pauses on its
+            // own, so it takes no wait.
+            if (currentWaypoint.waitSeconds > 0 && number_of_move > 1)
             {
                 // Call the Pause function when the required waiting seconds has elapsed.              
                 Pause();
@@ -298,7 +299,7 @@ public class P1Mover : MonoBehaviour {
 
         stepani[step].SetActive(false);
 
-        Debug.Log("CUR:" + stepani[currentIndex].name);
+        Debug.Log("CUR:" + stepani[step].name);
 
 
     }

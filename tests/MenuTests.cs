@@ -105,6 +105,7 @@ public class MenuTests
     {
         Game.Start("offline");
         Host.Execute("click Canvas p3select");
+        PlayerPrefs.SetInt("p1id", 1);
 
         string screen = Host.Execute("click Canvas GameStart");
 
@@ -114,6 +115,7 @@ public class MenuTests
         Assert.Equal(2, MainController.player_method_no);
         Assert.Equal(4, MainController.house_method_no);
         Assert.Equal("HouseIcon0", Game.Get<XMLDatabase>("Main Camera").house_ID[0].name);
+        Assert.Equal(0, MainController.p1id);
     }
 
     [Theory]

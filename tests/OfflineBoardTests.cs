@@ -49,6 +49,7 @@ public class OfflineBoardTests
     {
         Game.Start("offline");
         Game.Dice(5, 2);
+        Player().wayPoints[4].waitSeconds = 1;
         Host.Execute("click Canvas GameStart");
         Host.Execute("click Dice DiceRoll");
         Host.Execute("click Dice DiceRoll");
@@ -59,6 +60,9 @@ public class OfflineBoardTests
         Assert.True(Vector3.Distance(new Vector3(Player().current_p[0], Player().current_p[1], 0), Player().wayPoints[4].transform.position) <= 0.1f);
         Assert.Equal(new Color32(255, 214, 0, 255), Game.Get<SpriteRenderer>("River Road").color);
         Assert.Contains("cardname: River Road\ncardprice: $1000\n", Host.Screen());
+
+        Host.Execute("wait 2");
+        Assert.Equal(5, Player().currentIndex);
     }
 
     [Fact]
@@ -139,6 +143,10 @@ public class OfflineBoardTests
         MyTotalAmount.Mortproperty.Add("Diamond Row", 2);
         MyTotalAmount.p2amount = 4000;
         Game.Get<SpriteRenderer>("Sky Tower").color = grey;
+        foreach (int landing in new[] { 2, 3, 4 })
+        {
+            Player().wayPoints[landing].waitSeconds = 1;
+        }
 
         Assert.Equal(new[] { 0, 1, 2, 3, 0 }, Round());
 

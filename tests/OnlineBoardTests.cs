@@ -39,6 +39,8 @@ public class OnlineBoardTests
         Assert.False(Game.Active("Bidpanel"));
         Assert.Equal(new[] { "Ann", "Bob", "Cid" }, Game.Get<StartGame>("Canvas").playersnames);
         Game.Dice(1);
+        Waypoint start = Game.Get<Mover1>("p1").wayPoints[0];
+        start.waitSeconds = 1;
 
         Assert.Contains("sent: 1 0 0\n", Host.Execute("click Dice DiceRoll"));
         Game.RunUntil(() => DiceRolling.rollnow);
@@ -54,7 +56,9 @@ public class OnlineBoardTests
         Assert.Equal("$11000", Game.Get<Text>("p2amount").text);
         Assert.Equal("$10000", Game.Get<Text>("p1amount").text);
         Assert.True(Game.Get<AudioSource>("starteffect").isPlaying);
+        Host.Execute("wait 2");
         Assert.False(Game.Active("Bidpanel"));
+        Assert.True(Vector3.Distance(start.transform.position, Game.Get<Transform>("p2").position) <= 0.1f);
     }
 
     [Fact]
@@ -118,17 +122,29 @@ public class OnlineBoardTests
         Assert.Equal("1 1 2", Sent());
     }
 
+    /// <summary>
+    /// Ann's bid takes all of Bob's cash; in the next auction, which Bob opens, he may bid again.
+    /// </summary>
     [Fact]
-    public void A_bid_above_the_local_cash_dims_the_bid_button_and_leaves_fold()
+    public void A_bid_the_local_cash_cannot_top_dims_the_bid_button_until_the_next_auction()
     {
         Game.Start("online", "1", "Ann", "Bob", "Cid");
+        Receive("1 0 2");
+        Game.RunUntil(() => DiceRolling.rollnow);
         Receive("2 0 0");
 
-        Receive("3 1 32 0 0 1 1 1 0 2 0 0 0 0");
+        Receive("3 1 16 0 0 1 1 1 0 1 0 0 0 0");
         Host.Execute("click STmanager Biditsend");
 
         Assert.Equal(new byte[] { 85, 255 }, new[] { Alpha("bidbtn"), Alpha("foldbtn") });
         Assert.Empty(Room.sent);
+
+        Receive("4 0 3 0 0");
+        Game.Dice(4);
+        Host.Execute("click Dice DiceRoll");
+        Game.RunUntil(() => Game.Active("Bidpanel"));
+        Host.Execute("click STmanager Biditsend");
+        Assert.Equal("3 2 1 0 1 1 1 1 0 1", Sent());
     }
 
     [Fact]

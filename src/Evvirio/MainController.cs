@@ -366,9 +366,8 @@ namespace Evvirio
         }
 
         /// <summary>
-        /// The default house set. It writes the identity sprite order but does not write
-        /// p1id..p4id, so the seat-to-house ids stay whatever is stored in PlayerPrefs from the
-        /// last pick or from the first-run reset.
+        /// The default house set. It writes the identity sprite order and the matching ids, as
+        /// H1select does, so no stored pick from an earlier session is left behind.
         /// </summary>
         public void H5select()
         {
@@ -377,6 +376,10 @@ namespace Evvirio
             dbimgcall.house_ID[2] = HouseIcon[2];
             dbimgcall.house_ID[3] = HouseIcon[3];
             //For Engine
+            p1id = 0;
+            p2id = 1;
+            p3id = 2;
+            p4id = 3;
             house_method_no = 4;
         }
 
