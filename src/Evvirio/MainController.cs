@@ -20,9 +20,9 @@ namespace Evvirio
         public Text m_totloss;
         public Text m_totamount;
         /// <summary>
-        /// new int() is 0, so the stored value starts as character set 0.
+        /// Starts as character set 0.
         /// </summary>
-        public static int player_method_no = new int();
+        public static int player_method_no = 0;
         public static int house_method_no = 0;
         public static bool Quticheck = false;
 
@@ -741,8 +741,8 @@ namespace Evvirio
             }
             else
             {
-                UserName.text = string.Empty + IfUser.text;
-                MoveController.username = IfUser.text.ToString();
+                UserName.text = IfUser.text;
+                MoveController.username = IfUser.text;
             }
         }
 
@@ -775,8 +775,7 @@ namespace Evvirio
                 // The default banner is removed before the rules banner is shown, so the two do
                 // not stack at the bottom of the screen.
                 admob.Admob.Instance().removeBanner("defaultBanner");
-                string real = "ca-app-pub-XXXXXXXXXXXXXXXX/RULES_BANNER_ID";
-                admob.Admob.Instance().showBannerRelative(admob.AdSize.Banner, admob.AdPosition.BOTTOM_CENTER, 0, real);
+                admob.Admob.Instance().showBannerRelative(admob.AdSize.Banner, admob.AdPosition.BOTTOM_CENTER, 0, "ca-app-pub-XXXXXXXXXXXXXXXX/RULES_BANNER_ID");
             }
             Rulespanel.SetActive(true);
         }
@@ -786,8 +785,7 @@ namespace Evvirio
             // Closing the rules panel shows the rules banner again instead of removing it.
             if (PlayerPrefs.GetString("ads", "vjads").Equals("vjads"))
             {
-                string real = "ca-app-pub-XXXXXXXXXXXXXXXX/RULES_BANNER_ID";
-                admob.Admob.Instance().showBannerRelative(admob.AdSize.Banner, admob.AdPosition.BOTTOM_CENTER, 0, real);
+                admob.Admob.Instance().showBannerRelative(admob.AdSize.Banner, admob.AdPosition.BOTTOM_CENTER, 0, "ca-app-pub-XXXXXXXXXXXXXXXX/RULES_BANNER_ID");
             }
             Rulespanel.SetActive(false);
         }
@@ -806,8 +804,7 @@ namespace Evvirio
                     sett_Ani_obj.Play("sett_ani_innew");
                     if (PlayerPrefs.GetString("ads", "vjads").Equals("vjads"))
                     {
-                        string real = "ca-app-pub-YYYYYYYYYYYYYYYY/SETTINGS_BANNER_ID";
-                        admob.Admob.Instance().showBannerRelative(admob.AdSize.Banner, admob.AdPosition.BOTTOM_CENTER, 0, real);
+                        admob.Admob.Instance().showBannerRelative(admob.AdSize.Banner, admob.AdPosition.BOTTOM_CENTER, 0, "ca-app-pub-YYYYYYYYYYYYYYYY/SETTINGS_BANNER_ID");
                     }
                 }
                 else
