@@ -28,9 +28,9 @@ namespace Evvirio
 
         [Header("Animator For Setting Control")]
         public GameObject Setting_panel_ani;
-        bool status_obj = true;
+        bool setting_closed = true;
         public Animator sett_Ani_obj;
-        bool st_obj;
+        bool setting_ready;
         public bool sele_tr = true;
         public bool sele_house = true;
 
@@ -57,9 +57,8 @@ namespace Evvirio
 
             audiocall = GameObject.Find("adiomg").GetComponent<Audiobg>();
 
-            status_obj = true;
-            // The settings panel starts hidden, matching status_obj being true, which means
-            // closed.
+            setting_closed = true;
+            // The settings panel starts hidden, matching setting_closed.
             Setting_panel_ani.SetActive(false);
             Quticheck = false;
             MoveController.SetBool("gamecontinue", false);
@@ -70,7 +69,7 @@ namespace Evvirio
             sele_tr = true;
             sele_house = true;
 
-            st_obj = true;
+            setting_ready = true;
         }
 
         // Update is called once per frame
@@ -794,12 +793,11 @@ namespace Evvirio
         {
             // Toggles are ignored while the game is paused, and also while the out-animation
             // coroutine is running, which blocks for one second.
-            if (!MenuPauseScript.paused && st_obj)
+            if (!MenuPauseScript.paused && setting_ready)
             {
-                // status_obj true means the panel is closed, so this branch opens it.
-                if (status_obj)
+                if (setting_closed)
                 {
-                    status_obj = false;
+                    setting_closed = false;
                     Setting_panel_ani.SetActive(true);
                     sett_Ani_obj.Play("sett_ani_innew");
                     if (PlayerPrefs.GetString("ads", "vjads").Equals("vjads"))
@@ -810,7 +808,7 @@ namespace Evvirio
                 else
                 {
                     admob.Admob.Instance().removeNativeBanner("defaultNativeBanner");
-                    status_obj = true;
+                    setting_closed = true;
                     // The coroutine starts before the out clip plays. The panel must stay active
                     // long enough for that clip to finish, which is why it is deactivated later
                     // rather than here.
@@ -821,14 +819,14 @@ namespace Evvirio
         }
 
         /// <summary>
-        /// st_obj blocks re-toggling for one second. After that the panel object is switched off,
+        /// setting_ready blocks re-toggling for one second. Then the panel object is switched off,
         /// so it is hidden once the out clip has had that time to play.
         /// </summary>
         IEnumerator sett_animation_out()
         {
-            st_obj = false;
+            setting_ready = false;
             yield return new WaitForSeconds(1f);
-            st_obj = true;
+            setting_ready = true;
             Setting_panel_ani.SetActive(false);
         }
     }
