@@ -169,7 +169,7 @@ public class BidProcess : MonoBehaviour
 
     public static void WhohaveBit(int pid)
     {
-       turnplayer.GetComponent<Text>().text = ""+ sgcall.playersnames[pid];
+       turnplayer.GetComponent<Text>().text = sgcall.playersnames[pid];
 
     }
 
@@ -190,7 +190,7 @@ public class BidProcess : MonoBehaviour
     public void sliderchange()
     {
        // Only the local seat's label follows the slider.
-       mytextvalue[StartGame.playerid].text = "" + myamount.value.ToString();
+       mytextvalue[StartGame.playerid].text = "" + myamount.value;
 
     }
 
@@ -216,7 +216,6 @@ public class BidProcess : MonoBehaviour
 
         int playerid;
 
-        int bidamount = data[2];
         int count = 0;
 
         // Bytes 9 onward are joined as decimal digits, so bytes 1,2,5 give 125; a byte of 10 or
@@ -396,12 +395,12 @@ public class BidProcess : MonoBehaviour
                 // turn.
                 if (getlivecount() > 1)
                 {
-                    int val = whoaretheyinBid();
+                    int next = whoaretheyinBid();
 
-                    spcall.BitAmountSend(bidamount, val,p1,p2,p3,p4);
+                    spcall.BitAmountSend(bidamount, next,p1,p2,p3,p4);
 
                     bitBtn = false;
-                    WhohaveBit(val);
+                    WhohaveBit(next);
                     DisableEnableBtn();
                 }
                 else
@@ -425,18 +424,18 @@ public class BidProcess : MonoBehaviour
 
             if (getlivecount() > 1)
             {
-                int val = whoaretheyinBid();
+                int next = whoaretheyinBid();
 
                 // Clears the local flag before whoaretheyinBid's result is sent, so the message
                 // carries this seat as out.
                 Deathwho(StartGame.playerid);
 
-                spcall.FoldAmountSend(bidamount-1, val, p1, p2, p3, p4);
+                spcall.FoldAmountSend(bidamount-1, next, p1, p2, p3, p4);
 
                 FoldBtn = false;
 
                 bitBtn = false;
-                WhohaveBit(val);
+                WhohaveBit(next);
                 DisableEnableBtn();
             }
             else
@@ -476,10 +475,9 @@ public class BidProcess : MonoBehaviour
     public int whoaretheyinBid()
     {
         int val = StartGame.playerid+1;
-        int count = getlivecount();
-        bool val1 = true;
+        bool searching = true;
 
-        while (val1)
+        while (searching)
         {
             if (val > 3)
             {
@@ -495,7 +493,7 @@ public class BidProcess : MonoBehaviour
 
                         if (StatusManager.GetBool("p0live"))
                         {
-                            val1 = false;
+                            searching = false;
                         }
                         else
                         {
@@ -510,7 +508,7 @@ public class BidProcess : MonoBehaviour
                     {
                         if (StatusManager.GetBool("p1live"))
                         {
-                            val1 = false;
+                            searching = false;
                         }
                         else
                         {
@@ -526,7 +524,7 @@ public class BidProcess : MonoBehaviour
                     {
                         if (StatusManager.GetBool("p2live"))
                         {
-                            val1 = false;
+                            searching = false;
                         }
                         else
                         {
@@ -540,7 +538,7 @@ public class BidProcess : MonoBehaviour
                     {
                         if (StatusManager.GetBool("p3live"))
                         {
-                            val1 = false;
+                            searching = false;
                         }
                         else
                         {
