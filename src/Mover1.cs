@@ -98,10 +98,10 @@ public class Mover1 : MonoBehaviour
     public void MoveTowardsWaypoint()
     {
     
-        Vector3 a = transform.position;
-        Vector3 b = currentWaypoint.transform.position;
+        Vector3 currentPosition = transform.position;
+        Vector3 currentWaypointPosition = currentWaypoint.transform.position;
 
-        if (Vector3.Distance(a, b) > 0.1f)
+        if (Vector3.Distance(currentPosition, currentWaypointPosition) > 0.1f)
         {
 
             Debug.Log("now");
@@ -109,7 +109,7 @@ public class Mover1 : MonoBehaviour
                 // Each frame moves 7.8% of the remaining distance, so the token slows as it nears
                 // the waypoint and counts as arrived within 0.1 units; speed plays no part in
                 // this.
-                transform.position = Vector3.Lerp(a, b, 0.078f);
+                transform.position = Vector3.Lerp(currentPosition, currentWaypointPosition, 0.078f);
 
         }
         else

@@ -95,16 +95,16 @@ public class Mover3 : MonoBehaviour
     public void MoveTowardsWaypoint()
     {
 
-        Vector3 a = transform.position;
-        Vector3 b = currentWaypoint.transform.position;
+        Vector3 currentPosition = transform.position;
+        Vector3 currentWaypointPosition = currentWaypoint.transform.position;
 
-        if (Vector3.Distance(a, b) > 0.1f)
+        if (Vector3.Distance(currentPosition, currentWaypointPosition) > 0.1f)
         {
 
             Debug.Log("now");
 
                 // Eases 7.8% per frame; arrival within 0.1 units.
-                transform.position = Vector3.Lerp(a, b, 0.078f);
+                transform.position = Vector3.Lerp(currentPosition, currentWaypointPosition, 0.078f);
 
         }
         else

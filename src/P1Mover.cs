@@ -253,11 +253,10 @@ public class P1Mover : MonoBehaviour {
                 // kept.
                 foreach (KeyValuePair<string, int> kvp in MyTotalAmount.Mortproperty)
                 {
-                    int rnt;
-                    rnt = dbcall1.getMortProperty(kvp.Key);
-                    if (kvp.Value == 1 && rnt < MyTotalAmount.p1amount)
+                    int cost = dbcall1.getMortProperty(kvp.Key);
+                    if (kvp.Value == 1 && cost < MyTotalAmount.p1amount)
                     {
-                        MyTotalAmount.p1amount = MyTotalAmount.p1amount - rnt;
+                        MyTotalAmount.p1amount = MyTotalAmount.p1amount - cost;
                         // A white tint marks the property as no longer mortgaged.
                         GameObject.Find(kvp.Key).GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
                         MyTotalAmount.alluseramount_update();

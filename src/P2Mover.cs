@@ -249,13 +249,12 @@ public class P2Mover : MonoBehaviour
                 CCM.Clear();
                 foreach (KeyValuePair<string, int> kvp in MyTotalAmount.Mortproperty)
                 {
-                    int rnt;
-                    rnt = dbcall2.getMortProperty(kvp.Key);
+                    int cost = dbcall2.getMortProperty(kvp.Key);
                     // Costs are compared with the shrinking balance. With 6000 and costs 4000 then
                     // 2500, only the first is bought.
-                    if (kvp.Value == 2 && rnt < MyTotalAmount.p2amount)
+                    if (kvp.Value == 2 && cost < MyTotalAmount.p2amount)
                     {
-                        MyTotalAmount.p2amount = MyTotalAmount.p2amount - rnt;
+                        MyTotalAmount.p2amount = MyTotalAmount.p2amount - cost;
                         GameObject.Find(kvp.Key).GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
                         MyTotalAmount.alluseramount_update();
                     }

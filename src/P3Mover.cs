@@ -130,7 +130,7 @@ public class P3Mover : MonoBehaviour {
         // only logs the arrival.
         if (Vector3.Distance(this.transform.position, currentWaypointPosition) <= .1f)
         {
-            Debug.Log("Executed" + Vector3.Distance(this.transform.position, currentWaypointPosition)); ;
+            Debug.Log("Executed" + Vector3.Distance(this.transform.position, currentWaypointPosition));
         }
     }
 
@@ -251,13 +251,12 @@ public class P3Mover : MonoBehaviour {
                 CCM.Clear();
                 foreach (KeyValuePair<string, int> kvp in MyTotalAmount.Mortproperty)
                 {
-                    int rnt;
-                    rnt = dbcall3.getMortProperty(kvp.Key);
+                    int cost = dbcall3.getMortProperty(kvp.Key);
                     // The balance falls with each buyback, so later, costlier entries may be
                     // skipped. With 4500, costs 2000 then 3000: only the first is bought.
-                    if (kvp.Value == 3 && rnt < MyTotalAmount.p3amount)
+                    if (kvp.Value == 3 && cost < MyTotalAmount.p3amount)
                     {
-                        MyTotalAmount.p3amount = MyTotalAmount.p3amount - rnt;
+                        MyTotalAmount.p3amount = MyTotalAmount.p3amount - cost;
                         GameObject.Find(kvp.Key).GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
                         MyTotalAmount.alluseramount_update();
                     }
